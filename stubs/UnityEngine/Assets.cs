@@ -17,7 +17,7 @@ namespace UnityEngine
     // of asset. A path with no placeholder file gives null, or an empty array, as in Unity.
     public static class Resources
     {
-        public static string root = FindRoot();
+        static readonly string root = FindRoot();
         static readonly Dictionary<string, Type> kinds = new Dictionary<string, Type>
         {
             [".png"] = typeof(Sprite),
@@ -82,8 +82,17 @@ namespace UnityEngine
         public AudioClip clip;
         public bool loop;
         public bool isPlaying { get; private set; }
-        public void Play() => isPlaying = clip != null;
-        public void Stop() => isPlaying = false;
+        public void Play()
+        {
+            isPlaying = clip != null;
+            Engine.events.Add("sound plays: " + clip?.name + (loop ? ", looped" : ""));
+        }
+
+        public void Stop()
+        {
+            isPlaying = false;
+            Engine.events.Add("sound stops");
+        }
         public void PlayOneShot(AudioClip clip) { }
     }
 
