@@ -20,7 +20,7 @@ namespace UnityEngine
         public static string scene;
         public static bool quit;
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
-        internal static readonly List<Object> destroyQueue = new List<Object>();
+        internal static readonly List<GameObject> destroyQueue = new List<GameObject>();
         internal static string pendingLevel;
         internal static bool loading;
         static GameObject tapped;
@@ -57,7 +57,7 @@ namespace UnityEngine
             foreach (MonoBehaviour b in Scripts().Where(b => b.started && Live(b))) Send(b, "OnGUI");
             GUI.click = null;
             Input.down = Input.up = false;
-            foreach (Object o in destroyQueue) Kill(o);
+            foreach (GameObject g in destroyQueue) Kill(g);
             destroyQueue.Clear();
             if (pendingLevel != null)
             {
@@ -132,23 +132,16 @@ namespace UnityEngine
             }
         }
 
-        static void Kill(Object o)
+        // The scripts destroy only whole objects, with their children.
+        static void Kill(GameObject g)
         {
-            if (o is GameObject g)
+            foreach (GameObject part in g.Tree().ToList())
             {
-                foreach (GameObject part in g.Tree().ToList())
-                {
-                    part.destroyed = true;
-                    part.components.ForEach(c => c.destroyed = true);
-                    objects.Remove(part);
-                }
-                g.transform.parent = null;
+                part.destroyed = true;
+                part.components.ForEach(c => c.destroyed = true);
+                objects.Remove(part);
             }
-            else if (o is Component c)
-            {
-                c.destroyed = true;
-                c.gameObject.components.Remove(c);
-            }
+            g.transform.parent = null;
         }
     }
 }

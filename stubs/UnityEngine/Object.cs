@@ -21,7 +21,7 @@ namespace UnityEngine
         public override int GetHashCode() => base.GetHashCode();
 
         // Takes effect at the end of the frame.
-        public static void Destroy(Object o) => Engine.destroyQueue.Add(o);
+        public static void Destroy(Object o) => Engine.destroyQueue.Add((GameObject)o);
 
         // A deep copy of a GameObject: children, components and their field values, with references
         // inside the copied hierarchy pointed at the copies.
@@ -104,10 +104,7 @@ namespace UnityEngine
             map[transform] = g.transform;
             foreach (Component c in components.Where(c => !(c is Transform)))
             {
-                var copy = (Component)c.Clone();
-                copy.gameObject = g;
-                g.components.Add(copy);
-                map[c] = copy;
+                map[c] = g.Attach((Component)c.Clone());
             }
             foreach (Transform child in transform.children) child.gameObject.Copy(g.transform, map);
             return g;
