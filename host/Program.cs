@@ -78,6 +78,7 @@ public static class Program
         Engine.Mouse(screen, false, false, true);
         Engine.Frame();
         Engine.Mouse(screen, false, false, false);
+        Engine.Frame();
     }
 
     static string Report(bool tappable)
