@@ -1,7 +1,7 @@
 // The start: a console host that does the engine's part. It loads the Logo scene, runs fixed-step
 // frames and reads typed commands from standard input until "quit" or the end of the input; after
-// each it prints what the last frame drew and what happened. A tap or a click is given in one frame
-// and shown in the next. PLAYERPREFS names the save file.
+// each it prints what the last frame drew and what happened. A tap, a click or a drag's release is
+// given in one frame and shown in the next. PLAYERPREFS names the save file.
 using System;
 using System.Globalization;
 using System.Linq;
