@@ -30,7 +30,7 @@ public class IconGame : MonoBehaviour {
 
 	
 	void Start()
-	{	InitIcon();
+	{
 		_showMain = false;
 		_SpriteRen = gameObject.GetComponent<SpriteRenderer>();
 		setUp = true;
@@ -47,6 +47,7 @@ public class IconGame : MonoBehaviour {
 		Rect r = new Rect( lowerLeft.x, Screen.height-lowerLeft.y, upperLeft.x-lowerLeft.x, lowerLeft.y-upperLeft.y);
 		
 		hight = r.height;
+		InitIcon();
 
     }
 	
@@ -290,7 +291,7 @@ public class IconGame : MonoBehaviour {
 				// Font is one third of the sprite's on-screen height; a 90 pixel icon gives size
 				// 30.
 				smallFont.fontSize = (int)hight/3;
-				GUI.skin.label.alignment = TextAnchor.MiddleCenter;		
+				smallFont.alignment = TextAnchor.MiddleCenter;		
 				smallFont.fontStyle = FontStyle.Bold;
 				smallFont.normal.textColor = Color.white; 
 				

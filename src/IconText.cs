@@ -72,7 +72,7 @@ public class IconText : MonoBehaviour {
 			smallFont.fontStyle=FontStyle.Bold;
 			
 			smallFont1 = new GUIStyle(GUI.skin.button);
-			smallFont.font = AllGame.current.f;
+			smallFont1.font = AllGame.current.f;
 			smallFont1.fontSize = (int)hight;
 			GUI.skin.label.alignment = TextAnchor.MiddleLeft;
 			smallFont1.normal.textColor = Color.white;
@@ -172,7 +172,7 @@ public class IconText : MonoBehaviour {
 			{
 				// Runs once: puts the coin sprites at the horizontal centre of the cost label and
 				// keeps their y and z.
-				float pos_x = screenPosition.x + 3*width/2 + size.x + 30 + size1.x + 1.5f*size1.x + size2.x/2;
+				float pos_x = screenPosition.x + width + size.x + 30 + size1.x + 1.5f*size1.x + size2.x/2;
 				Vector3 pos = Camera.main.ScreenToWorldPoint(new Vector3(pos_x,0,0));
 			
 				GameObject coin = GameObject.Find("Coin1");

@@ -436,7 +436,8 @@ void Update ()
 				}
 
 					// The enemy strength tier is level divided by the number of wave tables, so it
-					// rises once per full cycle through the tables.
+					// rises once per full cycle through the tables; the listed type raises it further.
+					c._type = Define._EnemyWaveLevel[levelMapping0][wav][i];
 					c.SetUp(level / Define._EnemyWaveLevel.Length);
 							
 				AllGame.current._listEnemy.Add(c);
@@ -529,8 +530,11 @@ void Update ()
 	    _Confirm.transform.position = Camera.main.transform.position;
 		_Confirm.transform.position = new Vector3(_Confirm.transform.position.x, _Confirm.transform.position.y, 0f);
 		_stateGame = 4;
+		if(Ads.Instance!=null)
+		{
 		Ads.Instance.RequestBanner();
         Ads.Instance.ShowBaner();
+		}
 	}
 	
 	public static void ShowConfirmRestart()
@@ -541,8 +545,11 @@ void Update ()
 	    _Confirm.transform.position = Camera.main.transform.position;
 		_Confirm.transform.position = new Vector3(_Confirm.transform.position.x, _Confirm.transform.position.y, 0f);
 		_stateGame = 5;
+		if(Ads.Instance!=null)
+		{
 		Ads.Instance.RequestBanner();
 		Ads.Instance.ShowBaner();
+		}
 	}
 
 	public static void ShowLose()
@@ -553,8 +560,11 @@ void Update ()
 	    _Confirm.transform.position = Camera.main.transform.position;
 		_Confirm.transform.position = new Vector3(_Confirm.transform.position.x, _Confirm.transform.position.y, 0f);
 		_stateGame = 6;
+		if(Ads.Instance!=null)
+		{
 		Ads.Instance.RequestBanner();
 		Ads.Instance.ShowBaner();
+		}
 
 
 
@@ -567,8 +577,11 @@ void Update ()
 		_BGWin.SetActive(true);
 	    _BGWin.transform.position = Camera.main.transform.position;
 		_BGWin.transform.position = new Vector3(_BGWin.transform.position.x, _BGWin.transform.position.y, 0f);
+		if(Ads.Instance!=null)
+		{
 		Ads.Instance.RequestBanner();
 		Ads.Instance.ShowBaner();
+		}
 		_stateGame = 7;
 	}
 	

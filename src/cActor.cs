@@ -34,11 +34,12 @@ public class cActor : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Makes an enemy of the strength tier; a boss has Define._BossPower times its blood and damage.
+	/// Makes an enemy of the strength tier raised by its _type (the wave's enemy type), at most the
+	/// last tier; a boss has Define._BossPower times its blood and damage.
 	/// </summary>
 	public virtual void SetUp(int tier)
 	{
-		int[] data = Define.DataEnemy[tier];
+		int[] data = Define.DataEnemy[System.Math.Min(tier + _type, Define.DataEnemy.Length - 1)];
 		int power = _isBoss ? Define._BossPower : 1;
 		_isPlayer = 0;
 		_dame = data[Cung._DAME] * power;

@@ -139,7 +139,8 @@ public class JobTests
     public void J09_An_enemy_reaching_the_city_opens_the_lose_screen_with_the_level_and_restart()
     {
         Play.Later();
-        Play.Do("tap Speed", "tap Speed", "wait 25");
+        Play.Do("tap Speed", "tap Speed");
+        Play.WithoutAds("wait 25");
         Assert.Equal(6, PlayGame._stateGame);
         Assert.True(Play.Shows("Enemy in your city !") && Play.Shows("Level : 1"));
         Play.Click(" Restart ");
@@ -288,8 +289,9 @@ public class JobTests
         Play.Do("wait 0.1");
         Assert.False(Play.Shows("YOU ARE WIN :)"));
         PlayGame._currentLevel.Set(Define.DataEnemy.Length * 5);
-        Play.Do("wait 0.1");
+        Play.WithoutAds("wait 0.1");
         Assert.True(Play.Shows("YOU ARE WIN :)"));
+        Assert.Equal(7, PlayGame._stateGame);
         Play.Click(" Restart ");
         Play.Do("show");
         Assert.Equal(0, PlayGame._lev);

@@ -22,6 +22,7 @@ static class Play
         _Int.Hack = false;
         Engine.quit = false;
         Engine.events.Clear();
+        Engine.errors.Clear();
         Program.Start();
     }
 
@@ -41,6 +42,21 @@ static class Play
     {
         foreach (string command in commands) Assert.Null(Program.Command(command));
         Assert.Empty(Engine.errors);
+    }
+
+    // As Do, while the game has no ad service.
+    public static void WithoutAds(params string[] commands)
+    {
+        Ads ads = Ads.Instance;
+        Ads.Instance = null;
+        try
+        {
+            Do(commands);
+        }
+        finally
+        {
+            Ads.Instance = ads;
+        }
     }
 
     public static int Saved(string key) => PlayerPrefs.GetInt(key);

@@ -34,13 +34,14 @@ public class RuleTests
     }
 
     [Fact]
-    public void A_wave_has_its_total_shared_by_types_plus_a_tenth_of_the_level_and_a_boss_wave_one_strong_enemy()
+    public void A_wave_has_its_total_shared_by_types_plus_a_tenth_of_the_level_each_type_a_tier_stronger_and_a_boss_wave_one_strong_enemy()
     {
         Play.Later();
-        PlayGame._currentLevel.Set(10);
-        Play.Do("wait 11");
-        Assert.Equal(Define._EnemyWaveLevel[0][0][0] + 1, Enemies.Count);
-        Assert.All(Enemies, e => Assert.Equal(Define.DataEnemy[2][Cung._BLOOD], e._Maxblood));
+        PlayGame._currentLevel.Set(11);
+        Play.Do("wait 11.5");
+        Assert.Equal(2 * (Define._EnemyWaveLevel[1][0][0] / 2 + 1), Enemies.Count);
+        Assert.Equal(3, Enemies.Count(e => e._Maxblood == Define.DataEnemy[2][Cung._BLOOD]));
+        Assert.Equal(3, Enemies.Count(e => e._Maxblood == Define.DataEnemy[3][Cung._BLOOD]));
         Play.Later();
         PlayGame._currentLevel.Set(2);
         PlayGame._wav = 0;
@@ -48,7 +49,7 @@ public class RuleTests
         cActor boss = Assert.Single(Enemies);
         Assert.True(boss._isBoss);
         Assert.Equal(0f, boss.transform.position.y);
-        Assert.Equal(Define.DataEnemy[0][Cung._BLOOD] * Define._BossPower, boss._Maxblood);
+        Assert.Equal(Define.DataEnemy[2][Cung._BLOOD] * Define._BossPower, boss._Maxblood);
     }
 
     [Fact]
