@@ -211,8 +211,8 @@ public class IconMenuInGame : MonoBehaviour
 
     void OnMouseUp()
     {
-        // This runs before the tutorial and state checks, and the branch at the end opens the same
-        // ad again, so outside the tutorial a tap here reaches ShowMyAds twice.
+        // This runs before the tutorial and state checks; ShowMyAds sets the state to 7, so the state
+        // check below returns before the branch at the end opens the same ad again.
         if(_id ==6)
         {
             if(!PlayGame.IsTutorial())

@@ -126,9 +126,9 @@ public class SaveGame : MonoBehaviour {
 
 	public bool IsAppInstalled(string bundleID)
     {
-        AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        AndroidJavaObject ca = up.GetStatic<AndroidJavaObject>("currentActivity");
-        AndroidJavaObject packageManager = ca.Call<AndroidJavaObject>("getPackageManager");
+        using AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        using AndroidJavaObject ca = up.GetStatic<AndroidJavaObject>("currentActivity");
+        using AndroidJavaObject packageManager = ca.Call<AndroidJavaObject>("getPackageManager");
         Debug.Log(" ********LaunchOtherApp ");
         AndroidJavaObject launchIntent = null;
         //if the app is installed, no errors. Else, doesn't get past next line
@@ -145,6 +145,7 @@ public class SaveGame : MonoBehaviour {
         if (launchIntent == null)
             return false;
 
+        launchIntent.Dispose();
         return true;
     }
 }

@@ -68,8 +68,10 @@ namespace UnityEngine
 
     // There is no Android here: the package manager finds no app installed, unless a test's own call
     // puts its package into `installed`.
-    public class AndroidJavaObject
+    public class AndroidJavaObject : System.IDisposable
     {
+        public void Dispose() { }
+
         internal static readonly HashSet<string> installed = new HashSet<string>();
 
         public T Call<T>(string method, params object[] args) =>
