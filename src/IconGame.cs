@@ -26,7 +26,7 @@ public class IconGame : MonoBehaviour {
 	public GUIStyle smallFont;
 	public float x0,y0;
 	public bool setUp = true;
-	int temp;
+	int secondsLeft;
 
 	
 	void Start()
@@ -37,14 +37,14 @@ public class IconGame : MonoBehaviour {
 		
 		
 		_SpriteRen = gameObject.GetComponent<SpriteRenderer>();
-		Vector3 lowerLeft    = Camera.main.WorldToScreenPoint(
+		Vector3 topLeft    = Camera.main.WorldToScreenPoint(
 			new Vector3(_SpriteRen.bounds.min.x,_SpriteRen.bounds.max.y,0));
-		Vector3 upperLeft    = Camera.main.WorldToScreenPoint(
+		Vector3 bottomRight    = Camera.main.WorldToScreenPoint(
 			new Vector3(_SpriteRen.bounds.max.x,_SpriteRen.bounds.min.y,0));
 		
 		// Screen-space rect of the sprite with y flipped for GUI coordinates; only its height is
 		// kept, later used to size the cooldown font.
-		Rect r = new Rect( lowerLeft.x, Screen.height-lowerLeft.y, upperLeft.x-lowerLeft.x, lowerLeft.y-upperLeft.y);
+		Rect r = new Rect( topLeft.x, Screen.height-topLeft.y, bottomRight.x-topLeft.x, topLeft.y-bottomRight.y);
 		
 		hight = r.height;
 		InitIcon();
@@ -307,17 +307,17 @@ public class IconGame : MonoBehaviour {
             {
                  // Cooldowns are shown as whole seconds, truncated, so 2.7 shows 2 and nothing
                  // shows once below 1.
-                 temp = (int)PlayGame._coodDownIcon[6];
+                 secondsLeft = (int)PlayGame._coodDownIcon[6];
             }
             else
             {
-                 temp = (int)PlayGame._coodDownIcon[_id];            
+                 secondsLeft = (int)PlayGame._coodDownIcon[_id];            
             }
 
 
-			if(temp > 0)
+			if(secondsLeft > 0)
 			{		
-				GUI.Label(new Rect(x0,y0,size.x,size.y),string.Empty + (temp),smallFont);		
+				GUI.Label(new Rect(x0,y0,size.x,size.y),string.Empty + (secondsLeft),smallFont);		
 			}
 			
 		}

@@ -8,7 +8,7 @@ using UnityEngine;
 /// </summary>
 public class IconMenuInGame : MonoBehaviour
 {
-    Sprite[] fruitSprites;
+    Sprite[] speedSprites;
     int _id;
     int _speedGame;
     GUIStyle smallFont;
@@ -36,8 +36,8 @@ public class IconMenuInGame : MonoBehaviour
         {
 
             // The sheet must hold at least three sprites, one per speed step.
-            fruitSprites = Resources.LoadAll<Sprite>("Sprite/Icon/Speed/Speed");
-            gameObject.GetComponent<SpriteRenderer>().sprite = fruitSprites[0];
+            speedSprites = Resources.LoadAll<Sprite>("Sprite/Icon/Speed/Speed");
+            gameObject.GetComponent<SpriteRenderer>().sprite = speedSprites[0];
             _speedGame = 0;
             _id = 0;
             // Resets the global time scale so a speed chosen in an earlier level does not carry
@@ -83,12 +83,12 @@ public class IconMenuInGame : MonoBehaviour
 
 
         _SpriteRen = gameObject.GetComponent<SpriteRenderer>();
-        Vector3 lowerLeft = Camera.main.WorldToScreenPoint(
+        Vector3 topLeft = Camera.main.WorldToScreenPoint(
             new Vector3(_SpriteRen.bounds.min.x, _SpriteRen.bounds.max.y, 0));
-        Vector3 upperLeft = Camera.main.WorldToScreenPoint(
+        Vector3 bottomRight = Camera.main.WorldToScreenPoint(
             new Vector3(_SpriteRen.bounds.max.x, _SpriteRen.bounds.min.y, 0));
 
-        Rect r = new Rect(lowerLeft.x, Screen.height - lowerLeft.y, upperLeft.x - lowerLeft.x, lowerLeft.y - upperLeft.y);
+        Rect r = new Rect(topLeft.x, Screen.height - topLeft.y, bottomRight.x - topLeft.x, topLeft.y - bottomRight.y);
 
         hight = r.height;
         width = r.width;
@@ -241,7 +241,7 @@ public class IconMenuInGame : MonoBehaviour
             {
                 _speedGame = 0;
             }
-            gameObject.GetComponent<SpriteRenderer>().sprite = fruitSprites[_speedGame];
+            gameObject.GetComponent<SpriteRenderer>().sprite = speedSprites[_speedGame];
             if (_speedGame == 0)
             {
                 Time.timeScale = 1.0f;

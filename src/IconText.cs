@@ -46,11 +46,11 @@ public class IconText : MonoBehaviour {
 			
 		}
 		_SpriteRen = gameObject.GetComponent<SpriteRenderer>();
-		Vector3 local_pos_1 = Camera.main.WorldToScreenPoint(new Vector3(_SpriteRen.bounds.min.x,_SpriteRen.bounds.max.y,0));
-		Vector3 local_pos_2 = Camera.main.WorldToScreenPoint(new Vector3(_SpriteRen.bounds.max.x,_SpriteRen.bounds.min.y,0));
+		Vector3 topLeft = Camera.main.WorldToScreenPoint(new Vector3(_SpriteRen.bounds.min.x,_SpriteRen.bounds.max.y,0));
+		Vector3 bottomRight = Camera.main.WorldToScreenPoint(new Vector3(_SpriteRen.bounds.max.x,_SpriteRen.bounds.min.y,0));
 		// Screen points have y up while GUI rects have y down, so top is Screen.height minus the
 		// upper corner's y. The rect's height is later used as the font size.
-		Rect BoundRect=new Rect(local_pos_1.x,Screen.height-local_pos_1.y,local_pos_2.x-local_pos_1.x,local_pos_1.y-local_pos_2.y);
+		Rect BoundRect=new Rect(topLeft.x,Screen.height-topLeft.y,bottomRight.x-topLeft.x,topLeft.y-bottomRight.y);
 		hight = BoundRect.height;
 		width = BoundRect.width;
 		
@@ -81,31 +81,31 @@ public class IconText : MonoBehaviour {
 		smallFont.normal.textColor = Color.white;
 		
 		// A single space is the default, so an icon with no matching stat draws an empty label.
-		string temp = " ";
+		string statText = " ";
 		screenPosition = Camera.main.WorldToScreenPoint(transform.position);
 		screenPosition.y = Screen.height - screenPosition.y;
 		smallFont.normal.textColor = Color.white;
 		if(_id == Cung._DAME)
 		{
-			temp = "Attack  :  " + Define.Player[PlayGame._IndexUpdateIcon][Cung._DAME];
+			statText = "Attack  :  " + Define.Player[PlayGame._IndexUpdateIcon][Cung._DAME];
 		}
 		if(_id == Cung._ARMOR)
 		{
-			temp = "Armor  :  " + Define.Player[PlayGame._IndexUpdateIcon][Cung._ARMOR];
+			statText = "Armor  :  " + Define.Player[PlayGame._IndexUpdateIcon][Cung._ARMOR];
 		}
 		if(_id == Cung._RANGE)
 		{
-			temp = "Range  :  " + Define.Player[PlayGame._IndexUpdateIcon][Cung._RANGE];
+			statText = "Range  :  " + Define.Player[PlayGame._IndexUpdateIcon][Cung._RANGE];
 		}
 		if(_id == Cung._BLOOD)
 		{
-			temp = "Blood   :  " + Define.Player[PlayGame._IndexUpdateIcon][Cung._BLOOD];
+			statText = "Blood   :  " + Define.Player[PlayGame._IndexUpdateIcon][Cung._BLOOD];
 		}
 		
 		// The width comes from a fixed sample string, so every bonus column lines up whatever the
 		// stat value is.
 		size = smallFont.CalcSize(new GUIContent("Blood  :  1000"));
-		GUI.Label(new Rect(screenPosition.x+width,screenPosition.y - size.y/2 , size.x, size.y), temp ,smallFont);
+		GUI.Label(new Rect(screenPosition.x+width,screenPosition.y - size.y/2 , size.x, size.y), statText ,smallFont);
 		
 		smallFont.normal.textColor = Color.green;
 		bonus = "+ " + PlayGame._proPlayer[PlayGame._IndexUpdateIcon][_id].Get();

@@ -41,9 +41,9 @@ public class LevelEachSkill : MonoBehaviour {
 		}
 		
 		_SpriteRen = gameObject.GetComponent<SpriteRenderer>();
-		Vector3 local_pos_1 = Camera.main.WorldToScreenPoint(new Vector3(_SpriteRen.bounds.min.x,_SpriteRen.bounds.max.y,0));
-		Vector3 local_pos_2 = Camera.main.WorldToScreenPoint(new Vector3(_SpriteRen.bounds.max.x,_SpriteRen.bounds.min.y,0));
-		Rect BoundRect=new Rect(local_pos_1.x,Screen.height-local_pos_1.y,local_pos_2.x-local_pos_1.x,local_pos_1.y-local_pos_2.y);
+		Vector3 topLeft = Camera.main.WorldToScreenPoint(new Vector3(_SpriteRen.bounds.min.x,_SpriteRen.bounds.max.y,0));
+		Vector3 bottomRight = Camera.main.WorldToScreenPoint(new Vector3(_SpriteRen.bounds.max.x,_SpriteRen.bounds.min.y,0));
+		Rect BoundRect=new Rect(topLeft.x,Screen.height-topLeft.y,bottomRight.x-topLeft.x,topLeft.y-bottomRight.y);
 		hight = BoundRect.height;
 		width = BoundRect.width/2 + 1;
 		

@@ -76,12 +76,12 @@ public class MenuPauseGame : MonoBehaviour {
 		// The sprite's on-screen size is measured once here. Later font sizes and offsets scale
 		// from hight and width, so a sprite resized after Start is not followed.
 		_SpriteRen=gameObject.GetComponent<SpriteRenderer>();
-		Vector3 tengiac=Camera.main.WorldToScreenPoint(new Vector3(_SpriteRen.bounds.min.x,_SpriteRen.bounds.max.y,0));
-		Vector3 danggiac=Camera.main.WorldToScreenPoint(new Vector3(_SpriteRen.bounds.max.x,_SpriteRen.bounds.min.y,0));
+		Vector3 topLeft=Camera.main.WorldToScreenPoint(new Vector3(_SpriteRen.bounds.min.x,_SpriteRen.bounds.max.y,0));
+		Vector3 bottomRight=Camera.main.WorldToScreenPoint(new Vector3(_SpriteRen.bounds.max.x,_SpriteRen.bounds.min.y,0));
 		// WorldToScreenPoint measures y up from the bottom, while GUI measures it down from the
 		// top, so the rect's top is Screen.height minus the upper-left corner's y. For example, a
 		// corner at y 600 and one at y 500 on an 800-pixel screen give top 200 and height 100.
-		Rect camRect=new Rect(tengiac.x,Screen.height-tengiac.y,danggiac.x-tengiac.x,tengiac.y-danggiac.y);
+		Rect camRect=new Rect(topLeft.x,Screen.height-topLeft.y,bottomRight.x-topLeft.x,topLeft.y-bottomRight.y);
 		hight=camRect.height;
 		width=camRect.width;
 	}

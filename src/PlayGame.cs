@@ -234,7 +234,7 @@ public class PlayGame : MonoBehaviour {
         }
     	}
 
-int levelMapping0;
+int waveTable;
 
 
 void Update () 
@@ -283,7 +283,7 @@ void Update ()
 	_lev = _currentLevel.Get();
 	
 	 // Levels cycle through the wave tables. With 10 tables, level 23 uses table 3.
-	 levelMapping0 = _lev % Define._EnemyWaveLevel.Length;
+	 waveTable = _lev % Define._EnemyWaveLevel.Length;
 
 	if(IsTutorial())
 	{}
@@ -291,12 +291,12 @@ void Update ()
 	{
 		// The wave timer only runs while no enemy is alive and waves remain, so the next wave
 		// waits until the current one is cleared.
-		if( _wav < Define._EnemyWaveLevel[levelMapping0].Length-1 && AllGame.current._listEnemy.Count <=0)
+		if( _wav < Define._EnemyWaveLevel[waveTable].Length-1 && AllGame.current._listEnemy.Count <=0)
 		{
 		_currentTime += Time.deltaTime;
 
 		}
-		else if(_wav >= Define._EnemyWaveLevel[levelMapping0].Length-1 &&  AllGame.current._listEnemy.Count <=0)
+		else if(_wav >= Define._EnemyWaveLevel[waveTable].Length-1 &&  AllGame.current._listEnemy.Count <=0)
 		{
 			// Resetting to -1 means the next timer expiry increments to wave 0, which is where the
 			// level-start checks run.
@@ -403,12 +403,12 @@ void Update ()
 
 		 // Element 0 of a wave entry is the total enemy count, and the rest are the enemy types,
 		 // so the number of types is Length - 1.
-		 int NumberTypeEnemy = Define._EnemyWaveLevel[levelMapping0][wav].Length-1;
+		 int NumberTypeEnemy = Define._EnemyWaveLevel[waveTable][wav].Length-1;
 		 // Integer division drops the remainder. A total of 10 over 3 types gives 3 per type, or 9
 		 // enemies. When the total is not 1, level/10 extra enemies are added per type, so level
 		 // 25 adds 2.
-		 int NumberEnemyOneType = Define._EnemyWaveLevel[levelMapping0][wav][0]/NumberTypeEnemy;
-		if(Define._EnemyWaveLevel[levelMapping0][wav][0] != 1)
+		 int NumberEnemyOneType = Define._EnemyWaveLevel[waveTable][wav][0]/NumberTypeEnemy;
+		if(Define._EnemyWaveLevel[waveTable][wav][0] != 1)
 		{
 		NumberEnemyOneType += level/10;
 		}
@@ -425,7 +425,7 @@ void Update ()
 				cActor c = g.GetComponent<cActor>();
 				
 				// A total count of 1 marks a boss wave, and the boss spawns on the centre line.
-				if(Define._EnemyWaveLevel[levelMapping0][wav][0] == 1)
+				if(Define._EnemyWaveLevel[waveTable][wav][0] == 1)
 				{
 					c._isBoss =true;
 				g.transform.position = new Vector3(12f, 0f, offy);
@@ -437,7 +437,7 @@ void Update ()
 
 					// The enemy strength tier is level divided by the number of wave tables, so it
 					// rises once per full cycle through the tables; the listed type raises it further.
-					c._type = Define._EnemyWaveLevel[levelMapping0][wav][i];
+					c._type = Define._EnemyWaveLevel[waveTable][wav][i];
 					c.SetUp(level / Define._EnemyWaveLevel.Length);
 							
 				AllGame.current._listEnemy.Add(c);
@@ -604,8 +604,8 @@ void Update ()
 		if(_OkToPush && Input.GetMouseButton(0))
         {
 
-			Vector3 D = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-			if(D.x < MAX_MAPX && D.x >= MIN_MAPX &&  D.y <= MAX_MAPY && D.y >= MIN_MAPY)
+			Vector3 worldPoint = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+			if(worldPoint.x < MAX_MAPX && worldPoint.x >= MIN_MAPX &&  worldPoint.y <= MAX_MAPY && worldPoint.y >= MIN_MAPY)
 			{
 					foreach (Transform childrens in _GameObjecttemp.transform)
 					{
@@ -636,10 +636,10 @@ void Update ()
 		{
 
 
-			Vector3 D = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+			Vector3 worldPoint = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			// A release outside the map bounds leaves _OkToPush set, so the player can keep
 			// dragging and release again.
-			if(D.x < MAX_MAPX && D.x >= MIN_MAPX &&  D.y <= MAX_MAPY && D.y >= MIN_MAPY)
+			if(worldPoint.x < MAX_MAPX && worldPoint.x >= MIN_MAPX &&  worldPoint.y <= MAX_MAPY && worldPoint.y >= MIN_MAPY)
 			{
 			_OkToPush = false;
 			// The ghost unit is moved below the visible area instead of being deactivated.
