@@ -63,7 +63,7 @@ public class Cung : cActor
     {
         // The stat row is picked by the player's current skill level for this type, so a level
         // change shows only after UpdatePro runs again.
-        return Define.PlayerSkill[typePlayer][PlayGame._levelSkill[(int)typePlayer].Get()][type];
+        return Define.PlayerSkill[typePlayer][PlayGame._levelSkill[typePlayer].Get()][type];
     }
 
     // Update is called once per frame

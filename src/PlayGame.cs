@@ -148,9 +148,9 @@ public class PlayGame : MonoBehaviour {
 
 			Sprite image;
             if(SaveGame.current._countRun %2==0)
-            image = Resources.Load<Sprite>("Sprite/Map/NG_New") as Sprite;
+            image = Resources.Load<Sprite>("Sprite/Map/NG_New");
 			else
-            image = Resources.Load<Sprite>("Sprite/Map/NG_New") as Sprite;
+            image = Resources.Load<Sprite>("Sprite/Map/NG_New");
             GameObject.Find("Map").GetComponent<SpriteRenderer>().sprite= image;
 			
 			_tutorial = 100;
@@ -211,15 +211,13 @@ public class PlayGame : MonoBehaviour {
 		GameObject[] Enemy = GameObject.FindGameObjectsWithTag("Enemy");///co the thay doi
 		for(int i=0; i< Enemy.Length; i++)
 		{
-			cActor object_ = Enemy[i].GetComponent<cActor>();
-			AllGame.current._listEnemy.Add(object_);
+			AllGame.current._listEnemy.Add(Enemy[i].GetComponent<cActor>());
 		}
 
 		GameObject[] Player = GameObject.FindGameObjectsWithTag("Player");///co the thay doi
 		for(int i=0; i< Player.Length; i++)
 		{
-			cActor object_ = Player[i].GetComponent<cActor>();
-			AllGame.current._listPlayer.Add(object_);
+			AllGame.current._listPlayer.Add(Player[i].GetComponent<cActor>());
 		}
 
         // PlayerTemp is the ghost unit shown while dragging a unit into place.
