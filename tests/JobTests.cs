@@ -1,4 +1,4 @@
-// One test for each job in the game's job list, numbered as there.
+// One test for each thing that the game sets out to do.
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -10,7 +10,7 @@ public class JobTests
     static bool MusicPlays => Sound.Instance.GetComponent<AudioSource>().isPlaying;
 
     [Fact]
-    public void J01_Logo_signs_in_and_opens_GamePlay_after_4_seconds()
+    public void Logo_signs_in_and_opens_GamePlay_after_4_seconds()
     {
         Play.Boot();
         Assert.Contains("GooglePlay.LoginGooglePlay()", Engine.events);
@@ -21,7 +21,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J02_First_launch_saves_10_diamonds_and_starts_the_tutorial_on_the_worker_icon()
+    public void First_launch_saves_10_diamonds_and_starts_the_tutorial_on_the_worker_icon()
     {
         Play.Launch();
         Assert.Equal(10, Play.Saved("Diamon"));
@@ -34,7 +34,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J03_Later_launch_loads_diamonds_and_best_level_and_counts_the_run()
+    public void Later_launch_loads_diamonds_and_best_level_and_counts_the_run()
     {
         Play.Launch("T17=3", "Diamon=25", "DiamonEx=" + (25 + _Int.rad), "Score=4", "ScoreEx=" + (4 + _Int.rad));
         Assert.Equal(25, PlayGame._Diamon.Get());
@@ -47,7 +47,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J04_Tutorial_runs_worker_unit_placing_upgrade_popup_then_ends_and_saves_the_run()
+    public void Tutorial_runs_worker_unit_placing_upgrade_popup_then_ends_and_saves_the_run()
     {
         Play.Launch();
         Play.Do("tap Icon1_9");
@@ -69,7 +69,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J05_IconMain_hides_and_shows_the_unit_icons_and_the_worker_icon()
+    public void IconMain_hides_and_shows_the_unit_icons_and_the_worker_icon()
     {
         Play.Later();
         string[] icons = { "Icon1_1", "Icon1_2", "Icon1_3", "Icon1_4", "Icon1_9" };
@@ -82,7 +82,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J06_A_worker_costs_gold_starts_a_cooldown_and_brings_gold_from_the_mine()
+    public void A_worker_costs_gold_starts_a_cooldown_and_brings_gold_from_the_mine()
     {
         Play.Later();
         Play.Do("tap Icon1_9");
@@ -98,7 +98,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J07_Placing_units_costs_the_price_which_rises_by_10_and_only_on_the_map()
+    public void Placing_units_costs_the_price_which_rises_by_10_and_only_on_the_map()
     {
         Play.Later();
         Play.Do("tap Icon1_1", "drag 2 0", "tap Icon1_2", "drag 3 1", "tap Icon1_3", "drag 4 -1");
@@ -118,7 +118,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J08_Waves_come_every_10_seconds_and_clearing_a_level_raises_saves_and_posts_it()
+    public void Waves_come_every_10_seconds_and_clearing_a_level_raises_saves_and_posts_it()
     {
         Play.Later();
         Assert.Contains(GUI.drawn, d => d.text.StartsWith("Next:"));
@@ -136,7 +136,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J09_An_enemy_reaching_the_city_opens_the_lose_screen_with_the_level_and_restart()
+    public void An_enemy_reaching_the_city_opens_the_lose_screen_with_the_level_and_restart()
     {
         Play.Later();
         Play.Do("tap Speed", "tap Speed");
@@ -149,7 +149,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J10_Upgrade_popup_shows_the_chosen_type_and_plus_one_buys_a_level_for_its_units()
+    public void Upgrade_popup_shows_the_chosen_type_and_plus_one_buys_a_level_for_its_units()
     {
         Play.Later();
         Play.Do("tap Icon1_2", "drag 2 0", "tap Icon_Update", "tap IconCung");
@@ -173,7 +173,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J11_HUD_cycles_speed_opens_the_shops_and_counts_units_and_workers()
+    public void HUD_cycles_speed_opens_the_shops_and_counts_units_and_workers()
     {
         Play.Later();
         foreach (float scale in new[] { 1.5f, 2f, 1f })
@@ -191,7 +191,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J12_Coin_shop_turns_diamonds_into_gold_and_sends_to_the_diamond_shop_when_short()
+    public void Coin_shop_turns_diamonds_into_gold_and_sends_to_the_diamond_shop_when_short()
     {
         Play.Launch("T17=1", "Diamon=60", "DiamonEx=" + (60 + _Int.rad));
         Play.Do("tap Icon_Gold", "tap CashToCoin1");
@@ -208,7 +208,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J13_Pause_menu_toggles_sound_asks_before_restart_and_exit_and_opens_the_store()
+    public void Pause_menu_toggles_sound_asks_before_restart_and_exit_and_opens_the_store()
     {
         Play.Later();
         Assert.True(MusicPlays);
@@ -237,7 +237,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J14_Cheat_sequence_lets_level_and_gold_taps_cheat_and_shows_the_leaderboard()
+    public void Cheat_sequence_lets_level_and_gold_taps_cheat_and_shows_the_leaderboard()
     {
         Play.Later();
         Play.Do("tap Pause");
@@ -254,7 +254,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J15_Promoted_game_panel_pays_its_reward_once_the_app_is_installed()
+    public void Promoted_game_panel_pays_its_reward_once_the_app_is_installed()
     {
         Play.Launch("T17=1", "DbZombieAds=1");
         Play.Do("tap FreeDiamon1");
@@ -282,7 +282,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J16_Reaching_the_last_level_wins_and_restart_starts_again_from_level_0()
+    public void Reaching_the_last_level_wins_and_restart_starts_again_from_level_0()
     {
         Play.Later();
         PlayGame._currentLevel.Set(Define.DataEnemy.Length * 5 - 1);

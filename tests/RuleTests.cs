@@ -1,4 +1,4 @@
-// The rules that the jobs rest on, related cases together.
+// The rules that the game rests on, related cases together.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
