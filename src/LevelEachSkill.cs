@@ -14,8 +14,8 @@ public class LevelEachSkill : MonoBehaviour {
 	
 	string cost;
 	
-	int templevel;
-	string ms = " ";
+	int skillLevel;
+	string tierText = " ";
 	// Use this for initialization
 	void Start () {
 		if(transform.name.CompareTo("Skill0") == 0)
@@ -52,36 +52,36 @@ public class LevelEachSkill : MonoBehaviour {
 	
 	void Update()
 	{
-		ms = "x" +  (PlayGame._levelSkill[PlayGame._IndexUpdateIcon].Get() + 1);
-		templevel = PlayGame._levelSkill[PlayGame._IndexUpdateIcon].Get();
+		tierText = "x" +  (PlayGame._levelSkill[PlayGame._IndexUpdateIcon].Get() + 1);
+		skillLevel = PlayGame._levelSkill[PlayGame._IndexUpdateIcon].Get();
 		// The tier is level divided by _MaxlevelEachTyleSkill. With a max of 5, level 7 means
 		// tiers 0 and lower show 5/5 and tier 1 shows 3/5 (7 % 5 + 1).
-		if(_id < templevel/Define._MaxlevelEachTyleSkill)
+		if(_id < skillLevel/Define._MaxlevelEachTyleSkill)
 		{
-			ms =  string.Empty +Define._MaxlevelEachTyleSkill +"/"+Define._MaxlevelEachTyleSkill ;
+			tierText =  string.Empty +Define._MaxlevelEachTyleSkill +"/"+Define._MaxlevelEachTyleSkill ;
 			_SpriteRen.color = Color.white;
 		}
-		else if(_id == templevel/Define._MaxlevelEachTyleSkill)
+		else if(_id == skillLevel/Define._MaxlevelEachTyleSkill)
 		{
-			ms = string.Empty + (templevel%Define._MaxlevelEachTyleSkill + 1)+"/"+Define._MaxlevelEachTyleSkill ;
+			tierText = string.Empty + (skillLevel%Define._MaxlevelEachTyleSkill + 1)+"/"+Define._MaxlevelEachTyleSkill ;
 			_SpriteRen.color = Color.white;
 		}
 		else
 		{
-			ms = "0";
+			tierText = "0";
 			_SpriteRen.color = Color.gray;
 		}
 		// When the current tier is on its last step, the next tier is lit ahead of time, since one
 		// more level moves into it.
-		if(_id == templevel/Define._MaxlevelEachTyleSkill+1 && templevel%Define._MaxlevelEachTyleSkill == Define._MaxlevelEachTyleSkill -1)
+		if(_id == skillLevel/Define._MaxlevelEachTyleSkill+1 && skillLevel%Define._MaxlevelEachTyleSkill == Define._MaxlevelEachTyleSkill -1)
 		{
 			_SpriteRen.color = Color.white;
 		}
 		// The cost goes on the tier that the next level lands in, and it is read from the
 		// PlayerSkill row for the current level.
-		if(_id == ((templevel + 1) / Define._MaxlevelEachTyleSkill))
+		if(_id == ((skillLevel + 1) / Define._MaxlevelEachTyleSkill))
 		{
-			cost = string.Empty + Define.PlayerSkill[PlayGame._IndexUpdateIcon][templevel][Define._Cost] + " Coin";
+			cost = string.Empty + Define.PlayerSkill[PlayGame._IndexUpdateIcon][skillLevel][Define._Cost] + " Coin";
 		}
 	}
 	
@@ -107,9 +107,9 @@ public class LevelEachSkill : MonoBehaviour {
 		screenPosition.y = Screen.height - screenPosition.y;
 		smallFont.normal.textColor = Color.white;
 	
-		GUI.Label(new Rect(screenPosition.x+width,screenPosition.y + hight/2 - size.y/2  , size.x, size.y), ms ,smallFont);
+		GUI.Label(new Rect(screenPosition.x+width,screenPosition.y + hight/2 - size.y/2  , size.x, size.y), tierText ,smallFont);
 		
-		if(_id == (templevel + 1) / Define._MaxlevelEachTyleSkill )
+		if(_id == (skillLevel + 1) / Define._MaxlevelEachTyleSkill )
 		{
 			
 			smallFont.normal.textColor = Color.green;
