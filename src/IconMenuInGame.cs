@@ -18,7 +18,7 @@ public class IconMenuInGame : MonoBehaviour
 
     float hight;
     float width;
-    string bonus;
+    string label;
     float x0, y0;
     float x1, y1;
 
@@ -101,25 +101,25 @@ public class IconMenuInGame : MonoBehaviour
         {
             // Remaining wave time, truncated to whole seconds.
             float time = PlayGame._MaxTimeWave - PlayGame._currentTime;            
-            bonus = "Next:" + ((int)(time)) + "s";
+            label = "Next:" + ((int)(time)) + "s";
         }
         if (_id == 1)
         {
             // Level is stored zero-based and shown one-based.
-            bonus = "Level: " + (PlayGame._currentLevel.Get() + 1);
+            label = "Level: " + (PlayGame._currentLevel.Get() + 1);
         }
         if (_id == 2)
         {
-            bonus = "" + (PlayGame._Gold.Get());
+            label = "" + (PlayGame._Gold.Get());
         }
         if (_id == 3)
         {
-            bonus = "" + (PlayGame._Diamon.Get());
+            label = "" + (PlayGame._Diamon.Get());
         }
         if (_id == 7)
         {
             // Units on the field plus workers, shown against a cap of 20.
-            bonus = "" + (AllGame.current._listPlayer.Count+PlayGame._numberWorker)+"/20";
+            label = "" + (AllGame.current._listPlayer.Count+PlayGame._numberWorker)+"/20";
         }
     }
 
@@ -179,32 +179,32 @@ public class IconMenuInGame : MonoBehaviour
         }
         if (_id == 1)
         {
-            GUI.Label(new Rect(x0, y0, x1, y1), bonus, smallFont);
+            GUI.Label(new Rect(x0, y0, x1, y1), label, smallFont);
         }
         if (_id == 2)
         {        
-            GUI.Label(new Rect(x0, y0, x1, y1), bonus, smallFont);
+            GUI.Label(new Rect(x0, y0, x1, y1), label, smallFont);
 
         }
         if (_id == 3)
         {
-            GUI.Label(new Rect(x0, y0, x1, y1), bonus, smallFont);
+            GUI.Label(new Rect(x0, y0, x1, y1), label, smallFont);
         }
         if (_id == 7)
         {
-            size = smallFont.CalcSize(new GUIContent(bonus));
+            size = smallFont.CalcSize(new GUIContent(label));
             x0 = screenPosition.x - size.x / 2.0f;
             y0 = screenPosition.y - 0.5f * size.y;
             x1 = size.x;
             y1 = size.y;
-            GUI.Label(new Rect(x0, y0, x1, y1), bonus, smallFont);
+            GUI.Label(new Rect(x0, y0, x1, y1), label, smallFont);
         }
         if (_id == 4)
         {
             // The countdown appears only while no enemies are alive.
             if (AllGame.current._listEnemy.Count <= 0)
             {
-                GUI.Label(new Rect(x0, y0, x1, y1), bonus, smallFont);
+                GUI.Label(new Rect(x0, y0, x1, y1), label, smallFont);
             }
         }
     }

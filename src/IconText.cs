@@ -14,7 +14,7 @@ public class IconText : MonoBehaviour {
 	Vector2 size2;
 	Vector3 screenPosition;
 	Vector3 screenPositionCoin;
-	string bonus;
+	string label;
 	// Use this for initialization
 	void Start () {
 		// Icons are told apart only by GameObject name; any other name leaves _id at its
@@ -108,16 +108,16 @@ public class IconText : MonoBehaviour {
 		GUI.Label(new Rect(screenPosition.x+width,screenPosition.y - size.y/2 , size.x, size.y), statText ,smallFont);
 		
 		smallFont.normal.textColor = Color.green;
-		bonus = "+ " + PlayGame._proPlayer[PlayGame._IndexUpdateIcon][_id].Get();
+		label = "+ " + PlayGame._proPlayer[PlayGame._IndexUpdateIcon][_id].Get();
 		
-		size1 = smallFont.CalcSize(new GUIContent(bonus));
+		size1 = smallFont.CalcSize(new GUIContent(label));
 		
 
 		if(_id == Cung._DAME || _id == Cung._ARMOR)
 		{
-			GUI.Label(new Rect(screenPosition.x+width+size.x + 10 ,screenPosition.y - size.y/2 ,size1.x, size1.y), bonus,smallFont);
+			GUI.Label(new Rect(screenPosition.x+width+size.x + 10 ,screenPosition.y - size.y/2 ,size1.x, size1.y), label,smallFont);
 		}
-		bonus = "+1";
+		label = "+1";
 		size1 = smallFont1.CalcSize(new GUIContent("100"));
 		int cost = 0;
 		// The cost grows 250 per bought level. At level 3 it is _CostUpdate + 750. Other stats
@@ -129,7 +129,7 @@ public class IconText : MonoBehaviour {
 		if(_id == Cung._DAME || _id == Cung._ARMOR)
 		{
 		
-			if( GUI.Button(new Rect(screenPosition.x+width+size.x + 20 + size1.x,screenPosition.y - 0.7f*size.y ,1.5f*size1.x,1.4f* size1.y),bonus,smallFont1))
+			if( GUI.Button(new Rect(screenPosition.x+width+size.x + 20 + size1.x,screenPosition.y - 0.7f*size.y ,1.5f*size1.x,1.4f* size1.y),label,smallFont1))
 			{
 			
 				// Gold is checked before anything changes, so a failed purchase leaves levels
@@ -161,13 +161,13 @@ public class IconText : MonoBehaviour {
 				else PlayGame.ShowCoin();
 			}
 		}
-		bonus = (cost) + "";
-		size2 = smallFont1.CalcSize(new GUIContent(bonus));
+		label = (cost) + "";
+		size2 = smallFont1.CalcSize(new GUIContent(label));
 		if(_id == Cung._DAME || _id == Cung._ARMOR)
 		{
 			if(PlayGame._Gold.Get() >= cost) smallFont.normal.textColor = Color.green;
 			else smallFont.normal.textColor = Color.red;
-			GUI.Label(new Rect(screenPosition.x+width+size.x + 30 + size1.x + 1.5f*size1.x ,screenPosition.y - size.y/2 ,size2.x, size2.y), bonus,smallFont);
+			GUI.Label(new Rect(screenPosition.x+width+size.x + 30 + size1.x + 1.5f*size1.x ,screenPosition.y - size.y/2 ,size2.x, size2.y), label,smallFont);
 			if(setUp)
 			{
 				// Runs once: puts the coin sprites at the horizontal centre of the cost label and

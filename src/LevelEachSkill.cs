@@ -10,7 +10,7 @@ public class LevelEachSkill : MonoBehaviour {
 	Vector2 size;
 	Vector2 sizecost;
 	Vector3 screenPosition;
-	string bonus;
+	string label;
 	
 	string cost;
 	

@@ -9,7 +9,7 @@ public class MenuPauseGame : MonoBehaviour {
 	public Vector3 screenPositionOrigin;
 	public float hight,width;
 	public bool setUp=true;
-	private string bonus;
+	private string label;
 	// Use this for initialization
 	void Start () {
 		// Names must match exactly, case included. A name that matches none of these keeps
@@ -180,19 +180,19 @@ public class MenuPauseGame : MonoBehaviour {
 
 			if(Sound.SoundMusic)
 			{
-				bonus="Music : On";
+				label="Music : On";
 			}
 			else
 			{
-				bonus="Music : Off";
+				label="Music : Off";
 			}
 			if(PlayGame._Cheat)
 			{
-				bonus="Cheat";
+				label="Cheat";
 			}
 			// The button sits just right of the sprite. It is 1.4 text lines tall and centred on
 			// the sprite's y, which is why the top is 0.7 lines above.
-			if(GUI.Button(new Rect(screenPosition.x+width,screenPosition.y-0.7f*size.y,1*size.x,1.4f*size.y),bonus,smallFont))
+			if(GUI.Button(new Rect(screenPosition.x+width,screenPosition.y-0.7f*size.y,1*size.x,1.4f*size.y),label,smallFont))
 			{
 				// Clicking this label toggles the flag just as OnMouseUp does on the sprite, but
 				// here it also stops or plays sound.
@@ -211,13 +211,13 @@ public class MenuPauseGame : MonoBehaviour {
 		{
 			if(Sound.SoundSfx)
 			{
-				bonus="SFX : On";
+				label="SFX : On";
 			}
 			else
 			{
-				bonus="SFX : Off";
+				label="SFX : Off";
 			}
-			if(GUI.Button(new Rect(screenPosition.x+width,screenPosition.y-0.7f*size.y,1*size.x,1.4f*size.y),bonus,smallFont))
+			if(GUI.Button(new Rect(screenPosition.x+width,screenPosition.y-0.7f*size.y,1*size.x,1.4f*size.y),label,smallFont))
 			{
 				Sound.SoundSfx=!Sound.SoundSfx;
 				if(Sound.SoundSfx)
@@ -247,19 +247,19 @@ public class MenuPauseGame : MonoBehaviour {
 			// frame's assignment.
 			if(PlayGame._stateGame==4)
 			{
-				bonus="Do you want exit ?";
+				label="Do you want exit ?";
 			}
 			if(PlayGame._stateGame==5)
 			{
-				bonus="Do you want restart ?";
+				label="Do you want restart ?";
 			}
 			if(PlayGame._stateGame==6)
 			{
-				bonus="Enemy in your city !";
+				label="Enemy in your city !";
 			}
-			size=smallFont.CalcSize(new GUIContent(bonus));
+			size=smallFont.CalcSize(new GUIContent(label));
 			UnityEngine.GUI.Label(new Rect(screenPosition.x-size.x/2,
-			                               screenPosition.y-hight/4-hight/8,size.x,size.y),bonus, smallFont);
+			                               screenPosition.y-hight/4-hight/8,size.x,size.y),label, smallFont);
 			// Only the exit and restart prompts get YES/NO buttons. State 6 shows the level and a
 			// restart button instead.
 			if(PlayGame._stateGame==4||PlayGame._stateGame==5)
@@ -270,12 +270,12 @@ public class MenuPauseGame : MonoBehaviour {
 				GUI.skin.label.alignment = TextAnchor.MiddleCenter;
 				smallFont.normal.textColor = Color.white;
 				smallFont.fontStyle=FontStyle.Bold;
-				bonus="YES";
-				size=smallFont.CalcSize(new GUIContent(bonus));
+				label="YES";
+				size=smallFont.CalcSize(new GUIContent(label));
 				// YES is placed a tenth of the sprite's width right of centre, and NO mirrors it
 				// to the left, using the width measured on "YES".
 				if(GUI.Button(new Rect(screenPosition.x+width/10,
-				                               screenPosition.y-hight/8,size.x,size.y),bonus, smallFont))
+				                               screenPosition.y-hight/8,size.x,size.y),label, smallFont))
 				{
 					if(PlayGame._stateGame==4)
 					{
@@ -286,9 +286,9 @@ public class MenuPauseGame : MonoBehaviour {
 						Application.LoadLevel("GamePlay");
 					}	
 				}
-				bonus="NO";
+				label="NO";
 				if(GUI.Button(new Rect(screenPosition.x-width/10-size.x,
-				                               screenPosition.y-hight/8,size.x,size.y),bonus, smallFont))
+				                               screenPosition.y-hight/8,size.x,size.y),label, smallFont))
 				{
 					PlayGame.ShowIGM();
 				}
@@ -302,11 +302,11 @@ public class MenuPauseGame : MonoBehaviour {
 				smallFont.normal.textColor = Color.white;
 				smallFont.fontStyle=FontStyle.Bold;
 				// Adding 1 turns the zero-based level number into the one shown to the player.
-				bonus="Level : "+(PlayGame._currentLevel.Get()+1);
-				size=smallFont.CalcSize(new GUIContent(bonus));
+				label="Level : "+(PlayGame._currentLevel.Get()+1);
+				size=smallFont.CalcSize(new GUIContent(label));
 				UnityEngine.GUI.Label(new Rect(screenPosition.x-size.x/2,
 				                               screenPosition.y-hight/4,size.x,size.y),
-				                      bonus, smallFont);
+				                      label, smallFont);
 				
 				smallFont =new GUIStyle(GUI.skin.button);
 				smallFont.font=AllGame.current.f;
@@ -314,10 +314,10 @@ public class MenuPauseGame : MonoBehaviour {
 				GUI.skin.label.alignment = TextAnchor.MiddleCenter;
 				smallFont.normal.textColor = Color.white;
 				smallFont.fontStyle=FontStyle.Bold;
-				bonus=" Restart ";
+				label=" Restart ";
 				size=smallFont.CalcSize(new GUIContent(" Restart "));
 				if(GUI.Button(new Rect(screenPosition.x-size.x/2,
-				                               screenPosition.y,size.x,size.y),bonus, smallFont))
+				                               screenPosition.y,size.x,size.y),label, smallFont))
 				{
 					Application.LoadLevel("GamePlay");
 				}
@@ -336,9 +336,9 @@ public class MenuPauseGame : MonoBehaviour {
 				smallFont.normal.textColor = Color.white;
 				smallFont.fontStyle=FontStyle.Bold;
 
-				bonus="Get "+SaveGame._BonusAds[SaveGame.current._CountAds]+" Diamon";
-				size=smallFont.CalcSize(new GUIContent(bonus));
-				if(GUI.Button(new Rect(screenPosition.x+width/2,screenPosition.y-size.y/2,size.x,size.y),bonus,smallFont))
+				label="Get "+SaveGame._BonusAds[SaveGame.current._CountAds]+" Diamon";
+				size=smallFont.CalcSize(new GUIContent(label));
+				if(GUI.Button(new Rect(screenPosition.x+width/2,screenPosition.y-size.y/2,size.x,size.y),label,smallFont))
 				{
 					// Diamonds are paid only when the app named in entry 4 is found installed.
 					// Otherwise the click does nothing, and the offer stays on screen.
@@ -360,9 +360,9 @@ public class MenuPauseGame : MonoBehaviour {
 				smallFont.normal.textColor = Color.green;
 				smallFont.fontStyle=FontStyle.Bold;
 				
-				bonus="You want install this game to get diamon";
-				size=smallFont.CalcSize(new GUIContent(bonus));
-				UnityEngine.GUI.Label(new Rect(screenPosition.x-size.x/2,screenPosition.y+size.y,size.x,size.y),bonus,smallFont);
+				label="You want install this game to get diamon";
+				size=smallFont.CalcSize(new GUIContent(label));
+				UnityEngine.GUI.Label(new Rect(screenPosition.x-size.x/2,screenPosition.y+size.y,size.x,size.y),label,smallFont);
 			}
 			else
 			{
@@ -373,10 +373,10 @@ public class MenuPauseGame : MonoBehaviour {
 				smallFont.normal.textColor = Color.white;
 				smallFont.fontStyle=FontStyle.Bold;
 				
-				bonus="Got it!";
-				size=smallFont.CalcSize(new GUIContent(bonus));
+				label="Got it!";
+				size=smallFont.CalcSize(new GUIContent(label));
 				// This button's click result is unused; it serves only as a styled label.
-				GUI.Button(new Rect(screenPosition.x+width/2,screenPosition.y-size.y/2,size.x,size.y),bonus,smallFont);
+				GUI.Button(new Rect(screenPosition.x+width/2,screenPosition.y-size.y/2,size.x,size.y),label,smallFont);
 			}
 		}
 		if(_id==12)//TextTuto
@@ -389,29 +389,29 @@ public class MenuPauseGame : MonoBehaviour {
 				smallFont.fontStyle=FontStyle.Bold;
 			
 				// This is the fallback text for a _tutorial value outside 1 to 5.
-				bonus="Got it!="+PlayGame._tutorial;
+				label="Got it!="+PlayGame._tutorial;
 				if(PlayGame._tutorial==1)
 				{
-					bonus="Touch here to open list your army !";
+					label="Touch here to open list your army !";
 				}
 				if(PlayGame._tutorial==2)
 				{
-					bonus="Buy worker to get Gold. Cooldown will increase after earch.";
+					label="Buy worker to get Gold. Cooldown will increase after earch.";
 				}
 				if(PlayGame._tutorial==3)
 				{
-					bonus="Buy army for your defense !";
+					label="Buy army for your defense !";
 				}
 				if(PlayGame._tutorial==4)
 				{
-					bonus="Push him here!";
+					label="Push him here!";
 				}
 				if(PlayGame._tutorial==5)
 				{
-					bonus="Touch here to show info/update you army !";
+					label="Touch here to show info/update you army !";
 				}
-				size=smallFont.CalcSize(new GUIContent(bonus));
-				GUI.Button(new Rect(screenPosition.x-size.x/2,screenPosition.y-size.y/2,size.x,size.y),bonus,smallFont);
+				size=smallFont.CalcSize(new GUIContent(label));
+				GUI.Button(new Rect(screenPosition.x-size.x/2,screenPosition.y-size.y/2,size.x,size.y),label,smallFont);
 		}
 		else if(_id==13)//win
 		{
@@ -426,30 +426,30 @@ public class MenuPauseGame : MonoBehaviour {
 			GUI.skin.label.alignment = TextAnchor.MiddleCenter;
 			smallFont.normal.textColor = Color.white;
 			smallFont.fontStyle=FontStyle.Bold;
-			bonus="YOU ARE WIN :)";
-			size=smallFont.CalcSize(new GUIContent(bonus));
+			label="YOU ARE WIN :)";
+			size=smallFont.CalcSize(new GUIContent(label));
 			UnityEngine.GUI.Label(new Rect(screenPosition.x-size.x/2,
-			                               screenPosition.y-hight/4-hight/8,size.x,size.y),bonus, smallFont);
+			                               screenPosition.y-hight/4-hight/8,size.x,size.y),label, smallFont);
 			smallFont =new GUIStyle(GUI.skin.label);
 			smallFont.font=AllGame.current.f;
 			smallFont.fontSize=(int)hight/7;
 			GUI.skin.label.alignment = TextAnchor.MiddleCenter;
 			smallFont.normal.textColor = Color.white;
 			smallFont.fontStyle=FontStyle.Bold;
-			bonus="Thank for your playing !";
-			size=smallFont.CalcSize(new GUIContent(bonus));
+			label="Thank for your playing !";
+			size=smallFont.CalcSize(new GUIContent(label));
 			UnityEngine.GUI.Label(new Rect(screenPosition.x-size.x/2,
-			                               screenPosition.y-hight/4,size.x,size.y),bonus, smallFont);
+			                               screenPosition.y-hight/4,size.x,size.y),label, smallFont);
 			smallFont =new GUIStyle(GUI.skin.button);
 			smallFont.font=AllGame.current.f;
 			smallFont.fontSize=(int)hight/7;
 			GUI.skin.label.alignment = TextAnchor.MiddleCenter;
 			smallFont.normal.textColor = Color.white;
 			smallFont.fontStyle=FontStyle.Bold;
-			bonus=" Restart ";
+			label=" Restart ";
 			size=smallFont.CalcSize(new GUIContent(" Restart "));
 			if(GUI.Button(new Rect(screenPosition.x-size.x/2,
-			                               screenPosition.y,size.x,size.y),bonus, smallFont))
+			                               screenPosition.y,size.x,size.y),label, smallFont))
 			{
 				// The menus are closed and _lev is reset to 0 before the scene reloads.
 				PlayGame.DisableAllMenu();
